@@ -10,9 +10,6 @@ using System.Threading;
 
 
 
-using SqlHelper;
-using Utilities;
-using ApplicationUtil;
 
 
 
