@@ -1,0 +1,102 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace BamLog.Tests
+{
+    /// <summary>
+    /// The online jobs against the web-service stand-in (stubs/webservices), which the test command
+    /// starts and reaches through http_proxy. The expected values come from its data files.
+    /// </summary>
+    public class WebServiceTests
+    {
+        [Fact]
+        public void StationLookupFillsNameAddressCoordinatesAndEmail()
+        {
+            Operator op = new Operator();
+            Assert.True(op.GetAddressFromWebService("kb1tst"), op.OperationResult);
+            Assert.Equal("Alice", op.OperatorFirstName);
+            Assert.Equal("Walker", op.OperatorLastName);
+            Assert.Equal("12 Elm Street", op.OperatorAddressLine1);
+            Assert.Equal("Springfield", op.OperatorAddressCity);
+            Assert.Equal("01103", op.OperatorAddressZip);
+
+            Assert.True(op.GetLatLongFromYahoo(), op.OperationResult);
+            Assert.Equal(42.1029, op.OperatorLatitude);
+            Assert.Equal(-72.5887, op.OperatorLongitude);
+
+            Assert.Equal("alice.walker@example.com", new ApplicationUtilities().GetEmailAddressFromCallSign("KB1TST"));
+        }
+
+        [Fact]
+        public void ContactLookupWithoutStreetGivesPOBoxAndZipCoordinates()
+        {
+            Contact contact = new Contact();
+            Assert.True(contact.GetAddressFromWebService("W7BOX"), contact.OperationResult);
+            Assert.Equal("Carol", contact.NameFirst);
+            Assert.Equal(string.Empty, contact.AddressLine1);
+            Assert.Equal("PO Box 118", contact.AddressPOBox);
+            Assert.Equal("Bend", contact.AddressCity);
+
+            Assert.True(contact.GetLatLongFromYahoo(), contact.OperationResult);
+            Assert.Equal(44.087, contact.Latitude);
+            Assert.Equal(-121.2781, contact.Longitude);
+        }
+
+        [Fact]
+        public void SeveralRecordsGiveTheCurrentOne()
+        {
+            // N5QSO has an old record first and the current one (column 16 set) second.
+            Utilities.PersonAddress addr = Utilities.GetAddressFromWebService("N5QSO");
+            Assert.Equal(string.Empty, addr.retCode);
+            Assert.Equal("77 Lakeview Drive", addr.AddressLine1);
+            Assert.Equal("Dallas", addr.AddressCity);
+            Assert.Equal("75201", addr.AddressZip);
+        }
+
+        [Fact]
+        public void UnknownCallsignAndUnknownZipAreReportedInRetCode()
+        {
+            Operator op = new Operator();
+            Assert.False(op.GetAddressFromWebService("ZZ9ZZZ"));
+            Assert.Equal("Error in PersonAddress WebService", op.OperationResult);
+            Assert.Equal(string.Empty, op.OperatorLastName);
+
+            Utilities.LatLong latlong = Utilities.GetLatLongFromYahoo("1 Nowhere Road", "Nowhere", "ZZ", "00000");
+            Assert.StartsWith("Error in LatLong WebService: ", latlong.retCode);
+        }
+
+        [Fact]
+        public void VersionCheckFindsTheNewerVersion()
+        {
+            using (frmMain main = new frmMain())
+            {
+                main.GetLatestVersionNumber();
+                Assert.Equal("2.2.0.0", main.LatestVersionNumber);
+                ToolStripMenuItem item = (ToolStripMenuItem)typeof(frmMain)
+                    .GetField("getNewVersionToolStripMenuItem", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(main);
+                Assert.True(item.Available);
+            }
+        }
+
+        [Fact]
+        public void ErrorEmailLandsInTheOutbox()
+        {
+            // The stand-in's outbox sits beside its exe, in the web-service project's output of the
+            // same build as these tests (normal bin/ layout or --artifacts-path layout).
+            string outbox = Path.Combine(AppDomain.CurrentDomain.BaseDirectory
+                .Replace("tests/BamLog.Tests/", "stubs/webservices/").Replace("/BamLog.Tests/", "/BamLog.WebServices/"), "outbox");
+            string message = "Test report " + Guid.NewGuid();
+
+            typeof(Utilities).GetMethod("SendTheMessage", BindingFlags.Static | BindingFlags.NonPublic)
+                .Invoke(null, new object[] { "BamLogErr_KB1TST.zip", "alice.walker@example.com", message, false });
+
+            string mail = Directory.GetFiles(outbox).Select(File.ReadAllText).Single(text => text.Contains(message));
+            Assert.Contains("From: alice.walker@example.com", mail);
+            Assert.Contains("BamLogErr_KB1TST.zip", mail);
+        }
+    }
+}
