@@ -1795,7 +1795,7 @@ namespace BamLog
 			tbSigRepSent.Text = string.Empty;
 			tbSigRptRcvd.Text = string.Empty;
 			rtComments.Text = string.Empty;
-			cbCountries.SelectedValue = 3;
+			cbCountries.SelectedValue = 4;
 
 			SetFieldEnabledStatus(false);
 			btnEndQSO.Visible = false;

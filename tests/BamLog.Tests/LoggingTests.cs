@@ -1,0 +1,160 @@
+using System;
+using System.Reflection;
+using System.Windows.Forms;
+using Mono.Data.Sqlite;
+using Xunit;
+
+namespace BamLog.Tests
+{
+    public class LoggingTests
+    {
+        private const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
+
+        private static T Get<T>(object form, string field)
+        {
+            return (T)form.GetType().GetField(field, Private).GetValue(form);
+        }
+
+        private static void Type(frmLog log, string field, string text)
+        {
+            Get<Control>(log, field).Text = text;
+        }
+
+        /// <summary>
+        /// Types a callsign; its key-up enables Begin Contact and Lookup Callsign.
+        /// </summary>
+        private static void TypeCallsign(frmLog log, string callsign)
+        {
+            Type(log, "tbCallSign", callsign);
+            log.GetType().GetMethod("tbCallSign_KeyUp", Private).Invoke(log, new object[] { null, null });
+        }
+
+        /// <summary>
+        /// Clicks a button of the form as the user does (focus first), closing every message box
+        /// that shows; returns their captions.
+        /// </summary>
+        private static string Click(Form form, string button)
+        {
+            string captions = string.Empty;
+            Form closed = null;
+            Timer timer = new Timer();
+            timer.Interval = 100;
+            timer.Tick += delegate
+            {
+                foreach (Form open in Application.OpenForms)
+                {
+                    if (open.GetType().Name == "MessageBoxForm" && open != closed)
+                    {
+                        closed = open;
+                        captions += open.Text + ";";
+                        open.Close();
+                        break;
+                    }
+                }
+            };
+            timer.Start();
+            Get<Button>(form, button).Focus();
+            Get<Button>(form, button).PerformClick();
+            timer.Stop();
+            return captions;
+        }
+
+        private static long Count(string table)
+        {
+            using (SqliteConnection db = new SqliteConnection("Data Source=loggedData.accdb"))
+            {
+                db.Open();
+                return (long)new SqliteCommand("SELECT Count(*) FROM " + table, db).ExecuteScalar();
+            }
+        }
+
+        /// <summary>
+        /// A new station typed by hand and End QSO, then a second contact with it: history fills
+        /// the form, Past Contacts opens, the last contact gives the defaults, a missing frequency
+        /// keeps the contact open, and the station row is reused and updated.
+        /// </summary>
+        [Fact]
+        public void EndQSOLogsContactAndSecondContactUsesHistory()
+        {
+            TestDatabase.Fresh();
+            TestDatabase.SaveOperator("W1AW", 41.71, -72.72);
+            using (Form main = new Form())
+            using (frmLog log = new frmLog(false))
+            {
+                main.IsMdiContainer = true;
+                main.Show();
+                log.MdiParent = main;
+                log.Show();
+
+                TypeCallsign(log, "K1");
+                Assert.False(Get<Button>(log, "btnNewContact").Enabled);
+                TypeCallsign(log, "K1ABC");
+                Assert.True(Get<Button>(log, "btnNewContact").Enabled);
+                Assert.Equal("Invalid Registration;", Click(log, "btnNewContact"));
+                Type(log, "tbName", "John Smith");
+                Type(log, "tbAddressLine1", "1 Main St");
+                Type(log, "tbAddressCity", "Boston");
+                Type(log, "tbAddressState", "MA");
+                Type(log, "tbAddressZip", "02101");
+                Type(log, "tbLatitude", "42.36");
+                Type(log, "tbLongitude", "-71.06");
+                Type(log, "cbCountries", "United States of America");
+                Type(log, "tbFrequency", "14.070");
+                Get<Control>(log, "tbFrequency").Focus();
+                Get<Control>(log, "cbMode").Focus();
+                Assert.Equal("(20m)", Get<Label>(log, "lblBand").Text);
+                Type(log, "cbMode", "CW");
+                Type(log, "tbPower", "100");
+                Type(log, "tbSigRepSent", "599");
+                Type(log, "tbSigRptRcvd", "579");
+                Type(log, "rtComments", "first QSO");
+                Assert.Equal(string.Empty, Click(log, "btnEndQSO"));
+
+                Assert.Equal("K1ABC", Get<Label>(log, "lblHistoryCallSign").Text);
+                Assert.Contains("John Smith", Get<Label>(log, "lblHistoryOperator").Text);
+                Assert.Equal(1, Get<DataGridView>(log, "dgContacts").Rows.Count);
+
+                TypeCallsign(log, "K1ABC");
+                Assert.Equal(string.Empty, Click(log, "btnNewContact"));
+                Assert.Equal("John Smith", Get<TextBox>(log, "tbName").Text);
+                Assert.Equal("Boston", Get<TextBox>(log, "tbAddressCity").Text);
+                Assert.Equal("42.36", Get<TextBox>(log, "tbLatitude").Text);
+                Assert.StartsWith("About ", Get<Label>(log, "lblDistance").Text);
+                Assert.Equal("100", Get<TextBox>(log, "tbPower").Text);
+                Assert.Equal("579", Get<TextBox>(log, "tbSigRptRcvd").Text);
+                Form past = Application.OpenForms["frmPastContacts"];
+                Assert.Equal(1, Get<DataGridView>(past, "dgPastContacts").Rows.Count);
+                past.Close();
+
+                Type(log, "tbFrequency", string.Empty);
+                Assert.Equal("Invalid Frequency;", Click(log, "btnEndQSO"));
+                Assert.True(Get<Button>(log, "btnEndQSO").Visible);
+                Type(log, "tbFrequency", "7.040");
+                Type(log, "tbAddressCity", "Cambridge");
+                Assert.Equal(string.Empty, Click(log, "btnEndQSO"));
+            }
+
+            Assert.Equal(1L, Count("Station"));
+            Assert.Equal(2L, Count("Contact"));
+            Contact last = new Contact();
+            Assert.True(last.GetLastContact(), last.OperationResult);
+            Assert.Equal("K1ABC", last.CallSign);
+            Assert.Equal("Cambridge", last.AddressCity);
+            Assert.Equal("United States of America", last.AddressCountry);
+            Assert.Equal(7.04M, last.Frequency);
+        }
+
+        [Fact]
+        public void BandFromFrequencyAndEmptyLog()
+        {
+            TestDatabase.Fresh();
+            Contact contact = new Contact();
+            Assert.Equal("20m", contact.GetBandFromFrequency(14.35));
+            Assert.Equal("Out of Band", contact.GetBandFromFrequency(12.0));
+            Assert.Equal("Out of Band", contact.GetBandFromFrequency(5000));
+
+            Assert.True(contact.GetLastContact(), contact.OperationResult);
+            Assert.Equal(string.Empty, contact.CallSign);
+        }
+    }
+}
