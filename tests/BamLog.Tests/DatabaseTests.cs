@@ -14,7 +14,7 @@ namespace BamLog.Tests
     {
         private const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
         private static readonly string LogFile = Environment.CurrentDirectory + @"\BamLog.log";
-        private static readonly string ConnectionString =
+        private static string ConnectionString =>
             ConfigurationManager.ConnectionStrings["BamLog.Properties.Settings.loggedDataConnectionString"].ToString();
 
         /// <summary>

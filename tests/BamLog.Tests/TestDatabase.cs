@@ -1,3 +1,5 @@
+using System;
+using System.Configuration;
 using System.IO;
 using System.Reflection;
 using Xunit;
@@ -14,12 +16,25 @@ namespace BamLog.Tests
     {
         public static void Fresh()
         {
+            RestoreConfiguration();
             File.Delete("loggedData.accdb");
             using (frmMain main = new frmMain())
             {
                 typeof(frmMain).GetMethod("RunNewVersionDatabaseUpdates", BindingFlags.Instance | BindingFlags.NonPublic)
                     .Invoke(main, new object[] { "2.1.0.0" });
             }
+        }
+
+        /// <summary>
+        /// In the test host's own AppDomain, the first web-service call makes Mono's System.Web
+        /// swap in a configuration system that no longer sees the tests' App.config (BamLog.exe
+        /// itself is not affected). This puts the client configuration system back.
+        /// </summary>
+        private static void RestoreConfiguration()
+        {
+            object clientSystem = Activator.CreateInstance(typeof(ConfigurationManager).Assembly.GetType("System.Configuration.ClientConfigurationSystem"), true);
+            typeof(ConfigurationManager).GetMethod("ChangeConfigurationSystem", BindingFlags.Static | BindingFlags.NonPublic)
+                .Invoke(null, new[] { clientSystem });
         }
 
         /// <summary>

@@ -70,33 +70,30 @@ namespace BamLog.Tests
         }
 
         [Fact]
-        public void VersionCheckFindsTheNewerVersion()
+        public void ErrorReportFallsBackFromFtpAndMailsTheReportOrAsksForARestart()
         {
-            using (frmMain main = new frmMain())
-            {
-                main.GetLatestVersionNumber();
-                Assert.Equal("2.2.0.0", main.LatestVersionNumber);
-                ToolStripMenuItem item = (ToolStripMenuItem)typeof(frmMain)
-                    .GetField("getNewVersionToolStripMenuItem", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(main);
-                Assert.True(item.Available);
-            }
-        }
-
-        [Fact]
-        public void ErrorEmailLandsInTheOutbox()
-        {
+            TestDatabase.Fresh();
+            TestDatabase.SaveOperator("KB1TST", 0, 0);
             // The stand-in's outbox sits beside its exe, in the web-service project's output of the
             // same build as these tests (normal bin/ layout or --artifacts-path layout).
             string outbox = Path.Combine(AppDomain.CurrentDomain.BaseDirectory
                 .Replace("tests/BamLog.Tests/", "stubs/webservices/").Replace("/BamLog.Tests/", "/BamLog.WebServices/"), "outbox");
             string message = "Test report " + Guid.NewGuid();
 
-            typeof(Utilities).GetMethod("SendTheMessage", BindingFlags.Static | BindingFlags.NonPublic)
-                .Invoke(null, new object[] { "BamLogErr_KB1TST.zip", "alice.walker@example.com", message, false });
-
+            using (Dialogs dialogs = new Dialogs("Yes", "OK"))
+            {
+                Utilities.ProcessError(new Exception(message), "ErrorReportTest");
+                Assert.Equal(new[] { "Application Error", "Error Sending Report" }, dialogs.Captions);
+            }
             string mail = Directory.GetFiles(outbox).Select(File.ReadAllText).Single(text => text.Contains(message));
-            Assert.Contains("From: alice.walker@example.com", mail);
-            Assert.Contains("BamLogErr_KB1TST.zip", mail);
+            Assert.Contains("BamLogErr_KB1TST_", mail);
+            Assert.Contains("ErrorReportTest", mail);
+
+            using (Dialogs dialogs = new Dialogs("No", "OK"))
+            {
+                Utilities.ProcessError(new Exception(message), "ErrorReportTest");
+                Assert.Equal(new[] { "Application Error", "Restart Required" }, dialogs.Captions);
+            }
         }
     }
 }

@@ -1,0 +1,61 @@
+using System;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace BamLog.Tests
+{
+    public class MainWindowTests
+    {
+        private static void Invoke(frmMain main, string handler, EventArgs e)
+        {
+            typeof(frmMain).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, new object[] { main, e });
+        }
+
+        [Fact]
+        public void StartUpdatesTheDatabaseChecksTheRegistrationAndFindsTheNewVersion()
+        {
+            TestDatabase.Fresh();
+            using (frmMain main = new frmMain())
+            using (Dialogs dialogs = new Dialogs("Continue"))
+            {
+                Invoke(main, "frmMain_Load", EventArgs.Empty);
+
+                // The stand-in of the vendor service refuses every registration.
+                Assert.Equal(new[] { "BamLog Registration" }, dialogs.Captions);
+                Assert.False(main.IsRegistrationValid);
+
+                for (int i = 0; i < 100 && main.LatestVersionNumber == "0"; i++)
+                {
+                    Thread.Sleep(100);
+                }
+                Assert.Equal("2.2.0.0", main.LatestVersionNumber);
+                ToolStripMenuItem item = (ToolStripMenuItem)typeof(frmMain)
+                    .GetField("getNewVersionToolStripMenuItem", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(main);
+                Assert.True(item.Available);
+            }
+        }
+
+        [Fact]
+        public void ExitAsksForConfirmation()
+        {
+            using (frmMain main = new frmMain())
+            {
+                FormClosingEventArgs answeredNo = new FormClosingEventArgs(CloseReason.UserClosing, false);
+                using (new Dialogs("No"))
+                {
+                    Invoke(main, "frmMain_FormClosing", answeredNo);
+                }
+                Assert.True(answeredNo.Cancel);
+
+                FormClosingEventArgs answeredYes = new FormClosingEventArgs(CloseReason.UserClosing, false);
+                using (new Dialogs("Yes"))
+                {
+                    Invoke(main, "frmMain_FormClosing", answeredYes);
+                }
+                Assert.False(answeredYes.Cancel);
+            }
+        }
+    }
+}
