@@ -23,5 +23,17 @@ namespace BamLog.Properties {
                 return ((string)(this["loggedDataConnectionString"]));
             }
         }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("")]
+        public string RegistrationCode {
+            get {
+                return ((string)(this["RegistrationCode"]));
+            }
+            set {
+                this["RegistrationCode"] = value;
+            }
+        }
     }
 }
