@@ -487,7 +487,8 @@ namespace BamLog
             }
             else
             {
-                return Math.PI;
+                // acos(1) is 0 (the same point) and acos(-1) is pi (the opposite point).
+                return rads == 1 ? 0 : Math.PI;
             }
         }
 
