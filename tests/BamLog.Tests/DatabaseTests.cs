@@ -146,11 +146,8 @@ namespace BamLog.Tests
             {
                 File.Delete(old);
             }
-            using (Timer timer = new Timer())
+            using (new Dialogs("OK"))
             {
-                timer.Interval = 200;
-                timer.Tick += (s, e) => { foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray()) form.Close(); };
-                timer.Start();
                 typeof(frmExport).GetMethod("btnGenerateExport_Click", Private).Invoke(export, new object[] { null, EventArgs.Empty });
             }
             string file = Directory.GetFiles(Environment.CurrentDirectory, "LogData*.log").Single();

@@ -30,33 +30,17 @@ namespace BamLog.Tests
         }
 
         /// <summary>
-        /// Clicks a button of the form as the user does (focus first), closing every message box
-        /// that shows; returns their captions.
+        /// Clicks a button of the form as the user does (focus first), answering the message
+        /// boxes that show; returns their captions.
         /// </summary>
-        private static string Click(Form form, string button)
+        private static string Click(Form form, string button, params string[] answers)
         {
-            string captions = string.Empty;
-            Form closed = null;
-            Timer timer = new Timer();
-            timer.Interval = 100;
-            timer.Tick += delegate
+            using (Dialogs dialogs = new Dialogs(answers))
             {
-                foreach (Form open in Application.OpenForms)
-                {
-                    if (open.GetType().Name == "MessageBoxForm" && open != closed)
-                    {
-                        closed = open;
-                        captions += open.Text + ";";
-                        open.Close();
-                        break;
-                    }
-                }
-            };
-            timer.Start();
-            Get<Button>(form, button).Focus();
-            Get<Button>(form, button).PerformClick();
-            timer.Stop();
-            return captions;
+                Get<Button>(form, button).Focus();
+                Get<Button>(form, button).PerformClick();
+                return string.Join(";", dialogs.Captions);
+            }
         }
 
         private static long Count(string table)
@@ -90,7 +74,7 @@ namespace BamLog.Tests
                 Assert.False(Get<Button>(log, "btnNewContact").Enabled);
                 TypeCallsign(log, "K1ABC");
                 Assert.True(Get<Button>(log, "btnNewContact").Enabled);
-                Assert.Equal("Invalid Registration;", Click(log, "btnNewContact"));
+                Assert.Equal("Invalid Registration", Click(log, "btnNewContact", "OK"));
                 Type(log, "tbName", "John Smith");
                 Type(log, "tbAddressLine1", "1 Main St");
                 Type(log, "tbAddressCity", "Boston");
@@ -127,7 +111,7 @@ namespace BamLog.Tests
                 past.Close();
 
                 Type(log, "tbFrequency", string.Empty);
-                Assert.Equal("Invalid Frequency;", Click(log, "btnEndQSO"));
+                Assert.Equal("Invalid Frequency", Click(log, "btnEndQSO", "OK"));
                 Assert.True(Get<Button>(log, "btnEndQSO").Visible);
                 Type(log, "tbFrequency", "7.040");
                 Type(log, "tbAddressCity", "Cambridge");
