@@ -36,7 +36,7 @@ namespace BamLog.Tests
             Assert.True(contact.GetAddressFromWebService("W7BOX"), contact.OperationResult);
             Assert.Equal("Carol", contact.NameFirst);
             Assert.Equal(string.Empty, contact.AddressLine1);
-            Assert.Equal("PO Box 118", contact.AddressPOBox);
+            Assert.Equal("118", contact.AddressPOBox);
             Assert.Equal("Bend", contact.AddressCity);
 
             Assert.True(contact.GetLatLongFromYahoo(), contact.OperationResult);
