@@ -1,5 +1,4 @@
 using System;
-using System.Reflection;
 using System.Windows.Forms;
 using Mono.Data.Sqlite;
 using Xunit;
@@ -8,16 +7,9 @@ namespace BamLog.Tests
 {
     public class LoggingTests
     {
-        private const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
-
-        private static T Get<T>(object form, string field)
-        {
-            return (T)form.GetType().GetField(field, Private).GetValue(form);
-        }
-
         private static void Type(frmLog log, string field, string text)
         {
-            Get<Control>(log, field).Text = text;
+            Members.Get<Control>(log, field).Text = text;
         }
 
         /// <summary>
@@ -26,7 +18,7 @@ namespace BamLog.Tests
         private static void TypeCallsign(frmLog log, string callsign)
         {
             Type(log, "tbCallSign", callsign);
-            log.GetType().GetMethod("tbCallSign_KeyUp", Private).Invoke(log, new object[] { null, null });
+            log.GetType().GetMethod("tbCallSign_KeyUp", Members.Private).Invoke(log, new object[] { null, null });
         }
 
         /// <summary>
@@ -37,8 +29,8 @@ namespace BamLog.Tests
         {
             using (Dialogs dialogs = new Dialogs(answers))
             {
-                Get<Button>(form, button).Focus();
-                Get<Button>(form, button).PerformClick();
+                Members.Get<Button>(form, button).Focus();
+                Members.Get<Button>(form, button).PerformClick();
                 return string.Join(";", dialogs.Captions);
             }
         }
@@ -71,9 +63,9 @@ namespace BamLog.Tests
                 log.Show();
 
                 TypeCallsign(log, "K1");
-                Assert.False(Get<Button>(log, "btnNewContact").Enabled);
+                Assert.False(Members.Get<Button>(log, "btnNewContact").Enabled);
                 TypeCallsign(log, "K1ABC");
-                Assert.True(Get<Button>(log, "btnNewContact").Enabled);
+                Assert.True(Members.Get<Button>(log, "btnNewContact").Enabled);
                 Assert.Equal("Invalid Registration", Click(log, "btnNewContact", "OK"));
                 Type(log, "tbName", "John Smith");
                 Type(log, "tbAddressLine1", "1 Main St");
@@ -84,9 +76,9 @@ namespace BamLog.Tests
                 Type(log, "tbLongitude", "-71.06");
                 Type(log, "cbCountries", "United States of America");
                 Type(log, "tbFrequency", "14.070");
-                Get<Control>(log, "tbFrequency").Focus();
-                Get<Control>(log, "cbMode").Focus();
-                Assert.Equal("(20m)", Get<Label>(log, "lblBand").Text);
+                Members.Get<Control>(log, "tbFrequency").Focus();
+                Members.Get<Control>(log, "cbMode").Focus();
+                Assert.Equal("(20m)", Members.Get<Label>(log, "lblBand").Text);
                 Type(log, "cbMode", "CW");
                 Type(log, "tbPower", "100");
                 Type(log, "tbSigRepSent", "599");
@@ -94,25 +86,25 @@ namespace BamLog.Tests
                 Type(log, "rtComments", "first QSO");
                 Assert.Equal(string.Empty, Click(log, "btnEndQSO"));
 
-                Assert.Equal("K1ABC", Get<Label>(log, "lblHistoryCallSign").Text);
-                Assert.Contains("John Smith", Get<Label>(log, "lblHistoryOperator").Text);
-                Assert.Equal(1, Get<DataGridView>(log, "dgContacts").Rows.Count);
+                Assert.Equal("K1ABC", Members.Get<Label>(log, "lblHistoryCallSign").Text);
+                Assert.Contains("John Smith", Members.Get<Label>(log, "lblHistoryOperator").Text);
+                Assert.Equal(1, Members.Get<DataGridView>(log, "dgContacts").Rows.Count);
 
                 TypeCallsign(log, "K1ABC");
                 Assert.Equal(string.Empty, Click(log, "btnNewContact"));
-                Assert.Equal("John Smith", Get<TextBox>(log, "tbName").Text);
-                Assert.Equal("Boston", Get<TextBox>(log, "tbAddressCity").Text);
-                Assert.Equal("42.36", Get<TextBox>(log, "tbLatitude").Text);
-                Assert.StartsWith("About ", Get<Label>(log, "lblDistance").Text);
-                Assert.Equal("100", Get<TextBox>(log, "tbPower").Text);
-                Assert.Equal("579", Get<TextBox>(log, "tbSigRptRcvd").Text);
+                Assert.Equal("John Smith", Members.Get<TextBox>(log, "tbName").Text);
+                Assert.Equal("Boston", Members.Get<TextBox>(log, "tbAddressCity").Text);
+                Assert.Equal("42.36", Members.Get<TextBox>(log, "tbLatitude").Text);
+                Assert.StartsWith("About ", Members.Get<Label>(log, "lblDistance").Text);
+                Assert.Equal("100", Members.Get<TextBox>(log, "tbPower").Text);
+                Assert.Equal("579", Members.Get<TextBox>(log, "tbSigRptRcvd").Text);
                 Form past = Application.OpenForms["frmPastContacts"];
-                Assert.Equal(1, Get<DataGridView>(past, "dgPastContacts").Rows.Count);
+                Assert.Equal(1, Members.Get<DataGridView>(past, "dgPastContacts").Rows.Count);
                 past.Close();
 
                 Type(log, "tbFrequency", string.Empty);
                 Assert.Equal("Invalid Frequency", Click(log, "btnEndQSO", "OK"));
-                Assert.True(Get<Button>(log, "btnEndQSO").Visible);
+                Assert.True(Members.Get<Button>(log, "btnEndQSO").Visible);
                 Type(log, "tbFrequency", "7.040");
                 Type(log, "tbAddressCity", "Cambridge");
                 Assert.Equal(string.Empty, Click(log, "btnEndQSO"));

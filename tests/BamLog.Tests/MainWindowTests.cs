@@ -1,5 +1,4 @@
 using System;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -8,11 +7,6 @@ namespace BamLog.Tests
 {
     public class MainWindowTests
     {
-        private static void Invoke(frmMain main, string handler, EventArgs e)
-        {
-            typeof(frmMain).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, new object[] { main, e });
-        }
-
         [Fact]
         public void StartUpdatesTheDatabaseChecksTheRegistrationAndFindsTheNewVersion()
         {
@@ -20,7 +14,7 @@ namespace BamLog.Tests
             using (frmMain main = new frmMain())
             using (Dialogs dialogs = new Dialogs("Continue"))
             {
-                Invoke(main, "frmMain_Load", EventArgs.Empty);
+                Members.Handle(main, "frmMain_Load", EventArgs.Empty);
 
                 // The stand-in of the vendor service refuses every registration.
                 Assert.Equal(new[] { "BamLog Registration" }, dialogs.Captions);
@@ -31,8 +25,7 @@ namespace BamLog.Tests
                     Thread.Sleep(100);
                 }
                 Assert.Equal("2.2.0.0", main.LatestVersionNumber);
-                ToolStripMenuItem item = (ToolStripMenuItem)typeof(frmMain)
-                    .GetField("getNewVersionToolStripMenuItem", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(main);
+                ToolStripMenuItem item = Members.Get<ToolStripMenuItem>(main, "getNewVersionToolStripMenuItem");
                 Assert.True(item.Available);
             }
         }
@@ -45,14 +38,14 @@ namespace BamLog.Tests
                 FormClosingEventArgs answeredNo = new FormClosingEventArgs(CloseReason.UserClosing, false);
                 using (new Dialogs("No"))
                 {
-                    Invoke(main, "frmMain_FormClosing", answeredNo);
+                    Members.Handle(main, "frmMain_FormClosing", answeredNo);
                 }
                 Assert.True(answeredNo.Cancel);
 
                 FormClosingEventArgs answeredYes = new FormClosingEventArgs(CloseReason.UserClosing, false);
                 using (new Dialogs("Yes"))
                 {
-                    Invoke(main, "frmMain_FormClosing", answeredYes);
+                    Members.Handle(main, "frmMain_FormClosing", answeredYes);
                 }
                 Assert.False(answeredYes.Cancel);
             }

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Reflection;
 using CrystalDecisions.CrystalReports.Engine;
 using CrystalDecisions.Windows.Forms;
 using Xunit;
@@ -68,11 +67,8 @@ namespace BamLog.Tests
 
         private static ReportClass RunReport(frmMain main, string menuHandler)
         {
-            typeof(frmMain).GetMethod(menuHandler, BindingFlags.Instance | BindingFlags.NonPublic)
-                .Invoke(main, new object[] { null, EventArgs.Empty });
-            CrystalReportViewer viewer = (CrystalReportViewer)typeof(frmMain)
-                .GetField("crystalReportViewer1", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(main);
-            return (ReportClass)viewer.ReportSource;
+            Members.Handle(main, menuHandler, EventArgs.Empty);
+            return (ReportClass)Members.Get<CrystalReportViewer>(main, "crystalReportViewer1").ReportSource;
         }
 
         /// <summary>

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -8,18 +7,6 @@ namespace BamLog.Tests
 {
     public class ReviewTests
     {
-        private const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
-
-        private static T Get<T>(object form, string field)
-        {
-            return (T)form.GetType().GetField(field, Private).GetValue(form);
-        }
-
-        private static void Click(frmReview review, string handler)
-        {
-            typeof(frmReview).GetMethod(handler, Private).Invoke(review, new object[] { null, EventArgs.Empty });
-        }
-
         private static void Log(string callsign, decimal frequency, DateTime end)
         {
             Contact contact = new Contact();
@@ -35,7 +22,7 @@ namespace BamLog.Tests
         {
             using (frmMain main = new frmMain())
             {
-                DataSet ds = (DataSet)typeof(frmMain).GetMethod("GenerateQSLReportData", Private)
+                DataSet ds = (DataSet)typeof(frmMain).GetMethod("GenerateQSLReportData", Members.Private)
                     .Invoke(main, new object[] { sent, received });
                 return ds.Tables[0].Rows.Count;
             }
@@ -56,29 +43,29 @@ namespace BamLog.Tests
             using (frmReview review = new frmReview())
             {
                 review.Show();
-                DataGridView grid = Get<DataGridView>(review, "dgContacts");
+                DataGridView grid = Members.Get<DataGridView>(review, "dgContacts");
                 Assert.Equal(2, grid.Rows.Count);
                 Assert.Equal("N2XYZ", grid.Rows[0].Cells["Call Sign"].Value);
                 Assert.Equal("05/01/2024 11:55:00", grid.Rows[0].Cells["Start Time (UTC)"].Value);
                 Assert.False(grid.Columns["ContactID"].Visible);
 
-                Get<TextBox>(review, "tbCallsign").Text = "1AB";
-                Click(review, "btnFilter_Click");
+                Members.Get<TextBox>(review, "tbCallsign").Text = "1AB";
+                Members.Handle(review, "btnFilter_Click", EventArgs.Empty);
                 Assert.Equal(1, grid.Rows.Count);
                 Assert.Equal("K1ABC", grid.Rows[0].Cells["Call Sign"].Value);
-                Assert.False(Get<CheckBox>(review, "cbQSLSent").Checked);
+                Assert.False(Members.Get<CheckBox>(review, "cbQSLSent").Checked);
 
-                Get<CheckBox>(review, "cbQSLSent").Checked = true;
-                Get<CheckBox>(review, "cbQSLReceived").Checked = true;
-                Click(review, "btnSave_Click");
+                Members.Get<CheckBox>(review, "cbQSLSent").Checked = true;
+                Members.Get<CheckBox>(review, "cbQSLReceived").Checked = true;
+                Members.Handle(review, "btnSave_Click", EventArgs.Empty);
                 Assert.Equal("Yes", grid.Rows[0].Cells["QSL Sent"].Value);
                 Assert.Equal("Yes", grid.Rows[0].Cells["QSL Rcvd"].Value);
 
-                Get<TextBox>(review, "tbCallsign").Text = string.Empty;
-                Click(review, "btnFilter_Click");
+                Members.Get<TextBox>(review, "tbCallsign").Text = string.Empty;
+                Members.Handle(review, "btnFilter_Click", EventArgs.Empty);
                 Assert.Equal("No", grid.Rows[0].Cells["QSL Sent"].Value);
                 grid.CurrentCell = grid.Rows[1].Cells["Call Sign"];
-                Assert.True(Get<CheckBox>(review, "cbQSLReceived").Checked);
+                Assert.True(Members.Get<CheckBox>(review, "cbQSLReceived").Checked);
             }
 
             Assert.Equal(1, QSLReportRows(1, 1));
