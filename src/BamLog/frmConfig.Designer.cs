@@ -185,6 +185,7 @@ namespace BamLog
             this.tbAddressZip.Name = "tbAddressZip";
             this.tbAddressZip.Size = new System.Drawing.Size(72, 20);
             this.tbAddressZip.TabIndex = 31;
+            this.tbAddressZip.TextChanged += new System.EventHandler(this.tbAddressZip_TextChanged);
             // 
             // tbAddressState
             // 
@@ -192,6 +193,7 @@ namespace BamLog
             this.tbAddressState.Name = "tbAddressState";
             this.tbAddressState.Size = new System.Drawing.Size(46, 20);
             this.tbAddressState.TabIndex = 30;
+            this.tbAddressState.TextChanged += new System.EventHandler(this.tbAddressState_TextChanged);
             // 
             // tbAddressCity
             // 
@@ -199,6 +201,7 @@ namespace BamLog
             this.tbAddressCity.Name = "tbAddressCity";
             this.tbAddressCity.Size = new System.Drawing.Size(118, 20);
             this.tbAddressCity.TabIndex = 29;
+            this.tbAddressCity.TextChanged += new System.EventHandler(this.tbAddressCity_TextChanged);
             // 
             // tbAddressLine2
             // 
@@ -206,6 +209,7 @@ namespace BamLog
             this.tbAddressLine2.Name = "tbAddressLine2";
             this.tbAddressLine2.Size = new System.Drawing.Size(248, 20);
             this.tbAddressLine2.TabIndex = 28;
+            this.tbAddressLine2.TextChanged += new System.EventHandler(this.tbAddressLine2_TextChanged);
             // 
             // tbAddressLine1
             // 
@@ -213,6 +217,7 @@ namespace BamLog
             this.tbAddressLine1.Name = "tbAddressLine1";
             this.tbAddressLine1.Size = new System.Drawing.Size(248, 20);
             this.tbAddressLine1.TabIndex = 27;
+            this.tbAddressLine1.TextChanged += new System.EventHandler(this.tbAddressLine1_TextChanged);
             // 
             // tbName
             // 

@@ -213,6 +213,25 @@ namespace BamLog
             _operator.OperatorStationDefaultPower = tbPower.Text.ToString();
             _operator.OperatorAntenna = tbAntenna.Text.ToString();
 
+            // The coordinate boxes hold either the lookup's result or what the user typed. An
+            // empty box is stored as 0.
+            if (tbLatitude.Text.ToString().Length == 0)
+            {
+                _operator.OperatorLatitude = 0;
+            }
+            else
+            {
+                _operator.OperatorLatitude = Convert.ToDouble(tbLatitude.Text);
+            }
+            if (tbLongitude.Text.ToString().Length == 0)
+            {
+                _operator.OperatorLongitude = 0;
+            }
+            else
+            {
+                _operator.OperatorLongitude = Convert.ToDouble(tbLongitude.Text);
+            }
+
             Boolean updateResult = _operator.WriteOperatorToDatabase();
 
             if (!updateResult)

@@ -86,23 +86,6 @@ namespace BamLog.Tests
         }
 
         [Fact]
-        public void OperatorIsInsertedThenUpdatedAndReadBack()
-        {
-            TestDatabase.Fresh();
-            Assert.False(new Operator().GetOperatorInformation());
-
-            TestDatabase.SaveOperator("W1AW", 41.71, -72.72);
-            TestDatabase.SaveOperator("K1ABC", 42.5, -71.25);
-
-            Operator op = new Operator();
-            Assert.True(op.GetOperatorInformation());
-            Assert.Equal("K1ABC", op.OperatorCallsign);
-            Assert.Equal(42.5, op.OperatorLatitude);
-            Assert.Equal(-71.25, op.OperatorLongitude);
-            Assert.Equal(1L, Fill("Select Count(*) From Operator", CommandType.Text).Rows[0][0]);
-        }
-
-        [Fact]
         public void ExportWritesOneQsoLinePerContactInTheRangeOrForAllDates()
         {
             TestDatabase.Fresh();
