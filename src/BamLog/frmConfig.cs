@@ -410,7 +410,7 @@ namespace BamLog
 
         private void SetWebCallLabelVisible()
         {
-            if (lblWebCall.InvokeRequired)
+            if (this.InvokeRequired)
             {
                 SetWebCallVisibleCallback d = new SetWebCallVisibleCallback(SetWebCallLabelVisible);
                 this.Invoke(d, new object[] { });
@@ -436,7 +436,7 @@ namespace BamLog
 
         private void SetWebCallLabelNotVisible()
         {
-            if (lblWebCall.InvokeRequired)
+            if (this.InvokeRequired)
             {
                 SetWebCallNotVisibleCallback d = new SetWebCallNotVisibleCallback(SetWebCallLabelNotVisible);
                 this.Invoke(d, new object[] { });

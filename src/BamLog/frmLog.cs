@@ -1060,7 +1060,7 @@ namespace BamLog
 			// InvokeRequired required compares the thread ID of the
 			// calling thread to the thread ID of the creating thread.
 			// If these threads are different, it returns true.
-			if (this.lblWebCall.InvokeRequired)
+			if (this.InvokeRequired)
 			{	
 				SetWebCallLabelVisibleCallback d = new SetWebCallLabelVisibleCallback(SetWebCalLabelVisible);
 				this.Invoke(d, new object[] { });
@@ -1077,7 +1077,7 @@ namespace BamLog
 			// InvokeRequired required compares the thread ID of the
 			// calling thread to the thread ID of the creating thread.
 			// If these threads are different, it returns true.
-			if (this.lblWebCall.InvokeRequired)
+			if (this.InvokeRequired)
 			{	
 				SetWebCallLabelNotVisibleCallback d = new SetWebCallLabelNotVisibleCallback(SetWebCallLabelNotVisible);
 				this.Invoke(d, new object[] { });
@@ -1110,7 +1110,7 @@ namespace BamLog
 			// InvokeRequired required compares the thread ID of the
 			// calling thread to the thread ID of the creating thread.
 			// If these threads are different, it returns true.
-			if (this.lblDistance.InvokeRequired)
+			if (this.InvokeRequired)
 			{	
 				SetDistanceVisibleCallback d = new SetDistanceVisibleCallback(SetDistanceVisible);
 				this.Invoke(d, new object[] { });
@@ -1174,7 +1174,7 @@ namespace BamLog
 			// InvokeRequired required compares the thread ID of the
 			// calling thread to the thread ID of the creating thread.
 			// If these threads are different, it returns true.
-			if (this.lblDistance.InvokeRequired)
+			if (this.InvokeRequired)
 			{	
 				SetTextCallback d = new SetTextCallback(SetTextDistance);
 				this.Invoke(d, new object[] { text });

@@ -1,3 +1,4 @@
+using System.Threading;
 using System.Windows.Forms;
 using Mono.Data.Sqlite;
 using Xunit;
@@ -92,6 +93,44 @@ namespace BamLog.Tests
                     db.Open();
                     Assert.Equal(1L, new SqliteCommand("SELECT Count(*) FROM Operator", db).ExecuteScalar());
                 }
+            }
+        }
+
+        /// <summary>
+        /// A registered copy looks the callsign up when the focus leaves its box; the expected
+        /// values come from the web-service stand-in's data files.
+        /// </summary>
+        [Fact]
+        public void CallsignLookupFillsTheFormFromTheOnlineServices()
+        {
+            TestDatabase.Fresh();
+            using (Form main = new Form())
+            {
+                main.IsMdiContainer = true;
+                main.Show();
+                // Typed before the form shows, so that the lookups Mono starts while showing it
+                // look up the same callsign.
+                frmConfig config = Open(main, true, "kb1tst", "OK");
+                Box(config, "tbCallsign").Focus();
+                Box(config, "tbName").Focus();
+
+                // The e-mail address comes last; the other lookups are given time to finish too.
+                for (int i = 0; i < 240 && (i < 40 || Box(config, "tbEmail").Text.Length == 0); i++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(50);
+                }
+                Assert.Equal("KB1TST", Box(config, "tbCallsign").Text);
+                Assert.Equal("Alice M Walker", Box(config, "tbName").Text);
+                Assert.Equal("12 Elm Street", Box(config, "tbAddressLine1").Text);
+                Assert.Equal("Springfield", Box(config, "tbAddressCity").Text);
+                Assert.Equal("MA", Box(config, "tbAddressState").Text);
+                Assert.Equal("01103", Box(config, "tbAddressZip").Text);
+                Assert.Equal("42.1029", Box(config, "tbLatitude").Text);
+                Assert.Equal("-72.5887", Box(config, "tbLongitude").Text);
+                Assert.Equal("alice.walker@example.com", Box(config, "tbEmail").Text);
+                Assert.True(Members.Get<Button>(config, "btnUpdate").Enabled);
+                Assert.False(Members.Get<Control>(config, "lblWebCall").Visible);
             }
         }
     }

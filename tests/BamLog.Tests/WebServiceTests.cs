@@ -12,24 +12,6 @@ namespace BamLog.Tests
     public class WebServiceTests
     {
         [Fact]
-        public void StationLookupFillsNameAddressCoordinatesAndEmail()
-        {
-            Operator op = new Operator();
-            Assert.True(op.GetAddressFromWebService("kb1tst"), op.OperationResult);
-            Assert.Equal("Alice", op.OperatorFirstName);
-            Assert.Equal("Walker", op.OperatorLastName);
-            Assert.Equal("12 Elm Street", op.OperatorAddressLine1);
-            Assert.Equal("Springfield", op.OperatorAddressCity);
-            Assert.Equal("01103", op.OperatorAddressZip);
-
-            Assert.True(op.GetLatLongFromYahoo(), op.OperationResult);
-            Assert.Equal(42.1029, op.OperatorLatitude);
-            Assert.Equal(-72.5887, op.OperatorLongitude);
-
-            Assert.Equal("alice.walker@example.com", new ApplicationUtilities().GetEmailAddressFromCallSign("KB1TST"));
-        }
-
-        [Fact]
         public void ContactLookupWithoutStreetGivesPOBoxAndZipCoordinates()
         {
             Contact contact = new Contact();
