@@ -1,6 +1,7 @@
 namespace BamLog
 {
     using System;
+    using System.Configuration;
     using System.Data;
     using System.IO;
     using System.Net;
@@ -76,9 +77,12 @@ namespace BamLog
             }
 
             // The zip is deleted only after the email step, because the mail sender receives the
-            // zip path.
+            // zip path. When the upload failed it stays, for the user to attach.
             SendTheMessage(zipFile, email.EmailAddress, email.ErrorMessage, sendResult);            
-            File.Delete(zipFile);
+            if (sendResult == true)
+            {
+                File.Delete(zipFile);
+            }
         }
 
         /// <summary>
@@ -105,7 +109,8 @@ namespace BamLog
             // The remote file name is the local zip name, which carries the callsign and
             // timestamp. This keeps uploads from different reports apart.
             FtpWebRequest req = (FtpWebRequest)WebRequest.Create(new Uri("ftp://" + "ftp.errorreports.example/" + fi.Name));
-            req.Credentials = new NetworkCredential("errorReport", "<FTP_PASSWORD>");
+            // The account is read from the application's configuration file, not built into the program.
+            req.Credentials = new NetworkCredential(ConfigurationManager.AppSettings["ErrorReportFtpUser"], ConfigurationManager.AppSettings["ErrorReportFtpPassword"]);
             
             // Setup data direction and whether the connection should stay open.
             req.KeepAlive = false;
@@ -125,21 +130,25 @@ namespace BamLog
             FileStream fs = fi.OpenRead();
             try
             {
-                Stream stream = req.GetRequestStream();
-                // The file is copied in 2048-byte chunks. A Read result of 0 marks end of file.
-                bytesRead = fs.Read(data, 0, bufferSize);
-                while (bytesRead != 0)
+                using (Stream stream = req.GetRequestStream())
                 {
-                    stream.Write(data, 0, bytesRead);
+                    // The file is copied in 2048-byte chunks. A Read result of 0 marks end of file.
                     bytesRead = fs.Read(data, 0, bufferSize);
+                    while (bytesRead != 0)
+                    {
+                        stream.Write(data, 0, bytesRead);
+                        bytesRead = fs.Read(data, 0, bufferSize);
+                    }
+                    stream.Close();
                 }
-                stream.Close();
                 fs.Close();
             }
             catch (Exception)
             {
                 // Any failure in opening or writing the request stream is reported as false, and
-                // the caller then falls back to asking for a manual email.
+                // the caller then falls back to asking for a manual email. The zip is closed so
+                // that the user can attach it.
+                fs.Close();
                 return false;
             }
 
@@ -161,9 +170,7 @@ namespace BamLog
 
             // Build the email body from the exception and operator details
             string messageStr = ex.Message == null ? string.Empty : ex.Message.ToString();
-            // For the inner exception, only its Data collection is converted to text, not its
-            // message.
-            string innerStr = ex.InnerException == null ? string.Empty : ex.InnerException.Data.ToString();
+            string innerStr = ex.InnerException == null ? string.Empty : ex.InnerException.Message.ToString();
             string stackStr = ex.StackTrace == null ? string.Empty : ex.StackTrace.ToString();
 
             // The body is HTML, so lines are separated with br tags rather than newlines.
@@ -365,15 +372,15 @@ namespace BamLog
                 sb.Append(BAMConstants.YahooURL);
                 sb.Append(BAMConstants.YahooAppID);
                 sb.Append("&street=");
-                // Spaces become '+' so the values survive as query-string parameters. The zip code
-                // is appended as is.
-                sb.Append(street.Replace(" ", "+"));
+                // The values are URL-encoded (spaces become '+') so they survive as query-string
+                // parameters.
+                sb.Append(WebUtility.UrlEncode(street));
                 sb.Append("&city=");
-                sb.Append(city.Replace(" ", "+"));
+                sb.Append(WebUtility.UrlEncode(city));
                 sb.Append("&state=");
-                sb.Append(state.Replace(" ", "+"));
+                sb.Append(WebUtility.UrlEncode(state));
                 sb.Append("&zip=");
-                sb.Append(zip);
+                sb.Append(WebUtility.UrlEncode(zip));
 
                 HttpWebRequest request = WebRequest.Create(sb.ToString()) as HttpWebRequest;
 

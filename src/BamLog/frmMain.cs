@@ -347,9 +347,9 @@ namespace BamLog
                 aReader.Close();
             }
 
-            catch(SqlException sqlErr)
+            catch(OleDbException sqlErr)
             {
-                if (sqlErr.Message.ToString() == "Invalid object name 'UpdateMonitor'.")
+                if (sqlErr.Message.ToString().Contains("find the input table or query 'UpdateMonitor'"))
                 {
                     Utilities.WriteLog("The UpdateMonitor table does not exist yet, now creating.");
                     isComplete = false;
@@ -357,6 +357,7 @@ namespace BamLog
                 else
                 {
                     Utilities.WriteLog("Error in UpdateDatabase: " + sqlErr.Message.ToString());
+                    con.Close();
                     return;
                 }
             }
@@ -368,10 +369,19 @@ namespace BamLog
                 // step's own SQL, which takes no parameters.
                 checkCompleteCmd.Parameters.Clear();
                 checkCompleteCmd.CommandText = strSQL;
-                checkCompleteCmd.ExecuteNonQuery();
-
                 // The step is recorded only after its SQL returns without throwing. A step whose
-                // SQL throws leaves no row and is tried again on the next start.
+                // SQL throws is logged, leaves no row and is tried again on the next start.
+                try
+                {
+                    checkCompleteCmd.ExecuteNonQuery();
+                }
+                catch(Exception er)
+                {
+                    Utilities.WriteLog("Error executing " + dbOperationName + " - message: " + er.Message);
+                    con.Close();
+                    return;
+                }
+
                 lookForComplete = "Insert Into UpdateMonitor (DBOperationName, ApplicationVersion, IsComplete)";
                 lookForComplete += " Values (?, ?, 1)";
                 checkCompleteCmd.CommandText = lookForComplete;
@@ -386,6 +396,7 @@ namespace BamLog
                 catch(Exception er)
                 {
                     Utilities.WriteLog("Error executing " + dbOperationName + " - message: " + er.Message);
+                    con.Close();
                     return;
                 }
                 
@@ -610,9 +621,10 @@ namespace BamLog
             string applicationVersion = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
             ApplicationUtilities appUtils = new ApplicationUtilities();
             LatestVersionNumber = appUtils.GetLatestApplicationVersion("BAMLOG");
+            // This runs on the version check's thread, so the menu item is shown on the UI thread.
             if (applicationVersion != LatestVersionNumber)
             {
-                getNewVersionToolStripMenuItem.Visible = true;
+                this.Invoke((MethodInvoker)delegate { getNewVersionToolStripMenuItem.Visible = true; });
             }
         }
         #endregion

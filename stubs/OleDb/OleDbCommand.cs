@@ -39,18 +39,32 @@ namespace System.Data.OleDb
 
         public int ExecuteNonQuery()
         {
-            using (SqliteCommand command = ToSqlite())
+            try
             {
-                return command.ExecuteNonQuery();
+                using (SqliteCommand command = ToSqlite())
+                {
+                    return command.ExecuteNonQuery();
+                }
+            }
+            catch (SqliteException e)
+            {
+                throw new OleDbException(e);
             }
         }
 
         public OleDbDataReader ExecuteReader()
         {
-            using (SqliteCommand command = ToSqlite())
-            using (SqliteDataReader reader = command.ExecuteReader())
+            try
             {
-                return new OleDbDataReader(reader);
+                using (SqliteCommand command = ToSqlite())
+                using (SqliteDataReader reader = command.ExecuteReader())
+                {
+                    return new OleDbDataReader(reader);
+                }
+            }
+            catch (SqliteException e)
+            {
+                throw new OleDbException(e);
             }
         }
 
@@ -142,6 +156,18 @@ namespace System.Data.OleDb
         internal static object ToDatabaseValue(object value)
         {
             return value is DateTime ? ((DateTime)value).ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) : value;
+        }
+    }
+
+    /// <summary>
+    /// The provider's error for a failed command; a missing table gets the engine's own message.
+    /// </summary>
+    public class OleDbException : System.Data.Common.DbException
+    {
+        internal OleDbException(SqliteException e)
+            : base(Regex.Replace(e.Message, @"(?s).*no such table: (\w+).*",
+                "The Microsoft Access database engine cannot find the input table or query '$1'.  Make sure it exists and that its name is spelled correctly."), e)
+        {
         }
     }
 

@@ -14,18 +14,21 @@ namespace BamLog.Tests
             using (frmMain main = new frmMain())
             using (Dialogs dialogs = new Dialogs("Continue"))
             {
-                Members.Handle(main, "frmMain_Load", EventArgs.Empty);
+                // Showing the main window runs its Load handler, as at the program's start.
+                main.Show();
 
                 // The stand-in of the vendor service refuses every registration.
                 Assert.Equal(new[] { "BamLog Registration" }, dialogs.Captions);
                 Assert.False(main.IsRegistrationValid);
 
-                for (int i = 0; i < 100 && main.LatestVersionNumber == "0"; i++)
+                // The version check's thread shows the menu item through the message loop.
+                ToolStripMenuItem item = Members.Get<ToolStripMenuItem>(main, "getNewVersionToolStripMenuItem");
+                for (int i = 0; i < 100 && !item.Available; i++)
                 {
+                    Application.DoEvents();
                     Thread.Sleep(100);
                 }
                 Assert.Equal("2.2.0.0", main.LatestVersionNumber);
-                ToolStripMenuItem item = Members.Get<ToolStripMenuItem>(main, "getNewVersionToolStripMenuItem");
                 Assert.True(item.Available);
             }
         }

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace BamLog.Tests
@@ -24,6 +25,12 @@ namespace BamLog.Tests
             Assert.True(contact.GetLatLongFromYahoo(), contact.OperationResult);
             Assert.Equal(44.087, contact.Latitude);
             Assert.Equal(-121.2781, contact.Longitude);
+
+            // A '#' in the street is sent as text, not as the end of the query.
+            contact.AddressLine1 = "60 Wall Street #4";
+            contact.Latitude = 0;
+            Assert.True(contact.GetLatLongFromYahoo(), contact.OperationResult);
+            Assert.Equal(44.087, contact.Latitude);
         }
 
         [Fact]
@@ -66,8 +73,12 @@ namespace BamLog.Tests
                 Assert.Equal(new[] { "Application Error", "Error Sending Report" }, dialogs.Captions);
             }
             string mail = Directory.GetFiles(outbox).Select(File.ReadAllText).Single(text => text.Contains(message));
-            Assert.Contains("BamLogErr_KB1TST_", mail);
             Assert.Contains("ErrorReportTest", mail);
+            // The upload failed, so the zip the message names stays for the user to attach, and
+            // nothing holds it open.
+            string zip = Path.Combine(Environment.CurrentDirectory, Regex.Match(mail, @"BamLogErr_KB1TST_\S+?\.zip").Value);
+            File.Open(zip, FileMode.Open, FileAccess.ReadWrite, FileShare.None).Close();
+            File.Delete(zip);
 
             using (Dialogs dialogs = new Dialogs("No", "OK"))
             {
