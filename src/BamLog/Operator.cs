@@ -287,6 +287,7 @@ namespace BamLog
 
             catch (Exception ex)
             {
+                operationSuccess = false;
                 Utilities.ProcessError(ex, "GetAddressFromWebService()");
             }
 
@@ -326,6 +327,7 @@ namespace BamLog
 
             catch (Exception ex)
             {
+                operationSuccess = false;
                 Utilities.ProcessError(ex, "GetLatLongFromYahoo()");
             }
 
@@ -396,7 +398,7 @@ namespace BamLog
 
         /// <summary>
         /// Inserts a new row when NewRecord is true, otherwise updates the existing row. Returns
-        /// false only when executing the command fails; that message goes into OperationResult.
+        /// false when it fails; a failure of the command puts its message into OperationResult.
         /// </summary>
         public bool WriteOperatorToDatabase()
         {
@@ -415,13 +417,13 @@ namespace BamLog
                     operatorSqlCommand.Append("INSERT INTO [Operator] ([OperatorCallsign], [OperatorFirstName], [OperatorMiddleInitial], ");
                     operatorSqlCommand.Append("[OperatorLastName], [OperatorAddressLine1], [OperatorAddressLine2], [OperatorCity], [OperatorState], ");
                     operatorSqlCommand.Append("[OperatorZip], [OperatorLatitude], [OperatorLongitude], [OperatorNotes], [OperatorStationDefaultRadio], ");
-                    operatorSqlCommand.Append("[OperatorStationDefaultPower], [OperatorStationAntenna], [OperatorEmailAddress]) ");
+                    operatorSqlCommand.Append("[OperatorStationDefaultPower], [OperatorStationAntenna], [OperatorEmailAddress], [OperatorSuffix], [OperatorPOBox]) ");
                     operatorSqlCommand.Append(" VALUES (");
-                    // The sixteen placeholders are positional: OLE DB binds "?" by the order of
+                    // The eighteen placeholders are positional: OLE DB binds "?" by the order of
                     // Parameters.Add calls, not by name. The column lists here and in the UPDATE
                     // must keep the same order as the AddWithValue calls below, or values land in
                     // the wrong columns.
-                    operatorSqlCommand.Append("?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?");
+                    operatorSqlCommand.Append("?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?, ?");
                     operatorSqlCommand.Append(")");
                     
                 }
@@ -448,6 +450,8 @@ namespace BamLog
                     operatorSqlCommand.Append(", OperatorStationDefaultPower = ?");
                     operatorSqlCommand.Append(", OperatorStationAntenna = ?");
                     operatorSqlCommand.Append(", OperatorEmailAddress = ?");
+                    operatorSqlCommand.Append(", OperatorSuffix = ?");
+                    operatorSqlCommand.Append(", OperatorPOBox = ?");
                }
 
                 try
@@ -477,6 +481,8 @@ namespace BamLog
                     dbCommand.Parameters.AddWithValue("OperatorStationDefaultPower", this.OperatorStationDefaultPower ?? string.Empty);
                     dbCommand.Parameters.AddWithValue("OperatorStationAntenna", this.OperatorAntenna ?? string.Empty);
                     dbCommand.Parameters.AddWithValue("OperatorEmailAddress", this.OperatorEmailAddress ?? string.Empty);
+                    dbCommand.Parameters.AddWithValue("OperatorSuffix", this.OperatorSuffix ?? string.Empty);
+                    dbCommand.Parameters.AddWithValue("OperatorPOBox", this.OperatorPOBox ?? string.Empty);
                     dbInfo.Open();
                     dbCommand.ExecuteNonQuery();
                     dbInfo.Close();
@@ -487,6 +493,7 @@ namespace BamLog
                 {
                     // A database failure returns false with the message in OperationResult. Only a
                     // failure while building the command reaches the outer handler.
+                    dbInfo.Close();
                     this.OperationResult = "Method: WriteOperatorToDatabase - Error: " + ex.Message.ToString();
                     return false;
                 }
@@ -503,7 +510,7 @@ namespace BamLog
                 Utilities.ProcessError(ex, "WriteOperatorToDatabase");
             }
 
-            return true;
+            return false;
         }
     }
 }

@@ -72,6 +72,13 @@ namespace BamLog
 
                 sb.Append(" ");
                 sb.Append(_operator.OperatorLastName);
+
+                // The suffix is shown as the lookup shows it, so that Update keeps it.
+                if (_operator.OperatorSuffix.Length > 0)
+                {
+                    sb.Append(" ");
+                    sb.Append(_operator.OperatorSuffix);
+                }
                 tbName.Text = sb.ToString();
                 tbAddressLine1.Text = _operator.OperatorAddressLine1;
                 tbAddressLine2.Text = _operator.OperatorAddressLine2;
@@ -291,7 +298,9 @@ namespace BamLog
             SetBtnUpdateDisabled();
             SetTBRadioFocus();
 
-            Boolean lookupResult = this._operator.GetAddressFromWebService(tbCallsign.Text.ToString());
+            // The callsign box is read on the UI thread, which owns it.
+            string callsign = (string)this.Invoke(new Func<string>(() => tbCallsign.Text.ToString()));
+            Boolean lookupResult = this._operator.GetAddressFromWebService(callsign);
 
             if (!lookupResult)
             {
@@ -370,7 +379,7 @@ namespace BamLog
 
             // The e-mail lookup runs even when the address lookup failed.
             ApplicationUtilities APV = new ApplicationUtilities();
-            string emailAddress = APV.GetEmailAddressFromCallSign(tbCallsign.Text.ToString());
+            string emailAddress = APV.GetEmailAddressFromCallSign(callsign);
             SetEmail(emailAddress);
 
             // The lookup fills the address boxes, which sets the flag through TextChanged. It is

@@ -64,7 +64,7 @@ namespace BamLog.Tests
                 Assert.False(new Operator().GetOperatorInformation());
 
                 Box(config, "tbCallsign").Text = "KB1AAA";
-                Box(config, "tbName").Text = "John Q Public";
+                Box(config, "tbName").Text = "John Q Public Jr";
                 Box(config, "tbAddressLine1").Text = "1 Main Street";
                 Box(config, "tbAddressCity").Text = "Boston";
                 Box(config, "tbAddressState").Text = "MA";
@@ -73,11 +73,12 @@ namespace BamLog.Tests
                 Box(config, "tbLongitude").Text = "-71.0589";
                 Assert.Equal(new[] { "Possible Data Modification", "Success!" }, Update(config, "Yes", "OK"));
                 Operator op = Stored();
-                Assert.Equal(new object[] { "KB1AAA", "John", "Q", "Public", "1 Main Street", "Boston", "MA", "02108", 42.3601, -71.0589 },
-                    new object[] { op.OperatorCallsign, op.OperatorFirstName, op.OperatorMiddleInitial, op.OperatorLastName, op.OperatorAddressLine1,
+                Assert.Equal(new object[] { "KB1AAA", "John", "Q", "Public", "Jr", "1 Main Street", "Boston", "MA", "02108", 42.3601, -71.0589 },
+                    new object[] { op.OperatorCallsign, op.OperatorFirstName, op.OperatorMiddleInitial, op.OperatorLastName, op.OperatorSuffix, op.OperatorAddressLine1,
                         op.OperatorAddressCity, op.OperatorAddressState, op.OperatorAddressZip, op.OperatorLatitude, op.OperatorLongitude });
 
                 config = Open(main, false, null, "OK", "OK");
+                Assert.Equal("John Q Public Jr", Box(config, "tbName").Text);
                 Assert.Equal("1 Main Street", Box(config, "tbAddressLine1").Text);
                 Assert.Equal("Boston", Box(config, "tbAddressCity").Text);
                 Assert.Equal("42.3601", Box(config, "tbLatitude").Text);
