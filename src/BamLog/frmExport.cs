@@ -74,6 +74,8 @@ namespace BamLog
 
             // The reader is consumed inside WriteExportFile while the connection is still open.
             string fileName = WriteExportFile(oDR);
+            oDR.Close();
+            oDBConnection.Close();
             Cursor = Cursors.Default;
             Close();
             MessageBox.Show("The file " + fileName + " has been created.  Be sure to check and update as needed before submitting.", "Export Complete", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);            
@@ -113,7 +115,7 @@ namespace BamLog
             tw.WriteLine("CATEGORY-TIME: ");
             tw.WriteLine("CATEGORY-TRANSMITTER: ");
             tw.WriteLine("CATEGORY-OVERLAY: ");
-            tw.WriteLine("CALIMED-SCORE: ");
+            tw.WriteLine("CLAIMED-SCORE: ");
             tw.WriteLine("CLUB: ");
             tw.WriteLine("CONTEST: ");
             tw.WriteLine("CREATED-BY: " + "BamLog Version " + System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString() + " (visit http://www.logsoftware.example/logger for more information)" );

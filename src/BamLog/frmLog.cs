@@ -76,6 +76,7 @@ namespace BamLog
 		private bool _newEntry;
 		private bool _formIsDirty;
 		private bool _cancelLookup;
+		private bool _refreshingOnActivation;
 		private bool _isRegistrationValid;
 		private bool _isOperatorSetup;
 		private Operator _operator = new Operator();
@@ -1457,6 +1458,8 @@ namespace BamLog
 					tbSigRepSent.Text = dr[3].ToString();
 					tbSigRptRcvd.Text = dr[4].ToString();
 				}
+				dr.Close();
+				conn.Close();
 			}
 			catch(Exception ex)
 			{
@@ -1502,6 +1505,8 @@ namespace BamLog
 					pc.Show();
 					break;
 				}
+				dr.Close();
+				conn.Close();
 			}
 			catch (Exception ex)
 			{
@@ -1546,6 +1551,7 @@ namespace BamLog
 						MessageBoxIcon.Asterisk);
 					btnNewContact.Enabled = true;
 					btnLookupCallsign.Enabled = true;
+					btnLookupCallsign.Visible = true;
 					btnEndQSO.Visible = false;
 					this.ResetForm();
 					_formIsDirty = false;
@@ -1563,14 +1569,16 @@ namespace BamLog
 				}
 				bool result = true;
 
-				// An empty NameFirst means the web lookup did not fill the contact object, so the
-				// text boxes are copied into it. When the lookup did fill it, the object's name
-				// and address are written as they are, and any edits in the text boxes are not
-				// copied.
-				if (this._currentContact.NameFirst.ToString().Equals(string.Empty))
+				// The text boxes hold what a web lookup filled in, as the user kept or corrected it,
+				// so they are always copied into the contact. WriteOperatorToObject appends to the
+				// name parts, so those a lookup left in the object are emptied first.
+				if (!this._currentContact.NameFirst.ToString().Equals(string.Empty))
 				{
-					WriteOperatorToObject();
+					_currentContact.NameFirst = string.Empty;
+					_currentContact.NameMiddle = string.Empty;
+					_currentContact.NameLast = string.Empty;
 				}
+				WriteOperatorToObject();
 				// Non-numeric frequency text throws here. The catch reports it, nothing is written
 				// and the contact stays open.
 				_currentContact.Frequency = Convert.ToDecimal(tbFrequency.Text.ToString());
@@ -1596,9 +1604,9 @@ namespace BamLog
 						MessageBoxButtons.OK, 
 						MessageBoxIcon.Hand, 
 						MessageBoxDefaultButton.Button1);
+					// The contact stays open with what the user entered, so End QSO can be tried again.
+					return;
 				}
-				// The form is reset even when the write fails, so the entered values are dropped
-				// after the error message is shown.
 				ResetForm();
 				btnLookupCallsign.Visible = true;
 				_formIsDirty = false;
@@ -2012,9 +2020,16 @@ namespace BamLog
 		private void frmLog_Activated(object sender, EventArgs e)
 		{
 			// This runs on every activation, so the grid and last contact refresh when focus
-			// returns from another window.
+			// returns from another window. An error box of the refresh reactivates the form as it
+			// closes; that activation does not refresh again, or the box would come back for ever.
+			if (_refreshingOnActivation)
+			{
+				return;
+			}
+			_refreshingOnActivation = true;
 			this.BindGridForLastContacts();
 			this.SetLastContactInformation();
+			_refreshingOnActivation = false;
 		}
 		
 		private void tbFrequency_TextChanged(object sender, EventArgs e)
@@ -2074,7 +2089,8 @@ namespace BamLog
 		private void btnLookupCallsign_Click(object sender, EventArgs e)
 		{
 			// This looks up a callsign without starting a contact. The button is hidden during a
-			// contact and shown again after End QSO.
+			// contact and shown again after End QSO. A cancel of an earlier lookup no longer applies.
+			this._cancelLookup = false;
 			this.GetAddressInformation();
 		}
 	}

@@ -85,6 +85,8 @@ namespace BamLog
             for (int i = 0; i < dt.Rows.Count; i++)
             {
                 DataRow dr = masterTable.NewRow();
+                nameField = string.Empty;
+                addressField = string.Empty;
 
                 // Empty name parts are skipped. For example, "John", "", "Smith" gives "John
                 // Smith".

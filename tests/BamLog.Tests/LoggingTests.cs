@@ -1,4 +1,5 @@
 using System;
+using System.Threading;
 using System.Windows.Forms;
 using Mono.Data.Sqlite;
 using Xunit;
@@ -68,7 +69,6 @@ namespace BamLog.Tests
                 Assert.True(Members.Get<Button>(log, "btnNewContact").Enabled);
                 Assert.Equal("Invalid Registration", Click(log, "btnNewContact", "OK"));
                 Type(log, "tbName", "John Smith");
-                Type(log, "tbAddressLine1", "1 Main St");
                 Type(log, "tbAddressCity", "Boston");
                 Type(log, "tbAddressState", "MA");
                 Type(log, "tbAddressZip", "02101");
@@ -108,6 +108,16 @@ namespace BamLog.Tests
                 Type(log, "tbFrequency", "7.040");
                 Type(log, "tbAddressCity", "Cambridge");
                 Assert.Equal(string.Empty, Click(log, "btnEndQSO"));
+
+                // Each past contact shows its own address, which has no street line here.
+                TypeCallsign(log, "K1ABC");
+                Click(log, "btnNewContact");
+                past = Application.OpenForms["frmPastContacts"];
+                DataGridViewRowCollection rows = Members.Get<DataGridView>(past, "dgPastContacts").Rows;
+                Assert.Equal(2, rows.Count);
+                Assert.Equal(", Cambridge, MA  02101  United States of America", rows[0].Cells["Address"].Value);
+                Assert.Equal(rows[0].Cells["Address"].Value, rows[1].Cells["Address"].Value);
+                past.Close();
             }
 
             Assert.Equal(1L, Count("Station"));
@@ -118,6 +128,72 @@ namespace BamLog.Tests
             Assert.Equal("Cambridge", last.AddressCity);
             Assert.Equal("United States of America", last.AddressCountry);
             Assert.Equal(7.04M, last.Frequency);
+        }
+
+        private static string Station(string callsign)
+        {
+            using (SqliteConnection db = new SqliteConnection("Data Source=loggedData.accdb"))
+            {
+                db.Open();
+                SqliteCommand command = new SqliteCommand("SELECT FirstName || ' ' || LastName || ', ' || AddressCity FROM Station WHERE Callsign = ?", db);
+                command.Parameters.Add(new SqliteParameter { Value = callsign });
+                return (string)command.ExecuteScalar();
+            }
+        }
+
+        /// <summary>
+        /// Lets the online lookup's thread fill the form through the message loop; it enables End
+        /// QSO last.
+        /// </summary>
+        private static void AwaitLookup(frmLog log)
+        {
+            for (int i = 0; i < 200 && (Members.Get<TextBox>(log, "tbLatitude").Text.Length == 0 || !Members.Get<Button>(log, "btnEndQSO").Enabled); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(50);
+            }
+            TestDatabase.RestoreConfiguration();
+        }
+
+        /// <summary>
+        /// A registered copy looks up a station without history; End QSO stores the form as the
+        /// user corrected it, and a later lookup outside a contact leaves the next contact's
+        /// history as it is.
+        /// </summary>
+        [Fact]
+        public void EndQSOStoresTheFormAfterAnOnlineLookup()
+        {
+            TestDatabase.Fresh();
+            TestDatabase.SaveOperator("W1AW", 41.71, -72.72);
+            using (Form main = new Form())
+            using (frmLog log = new frmLog(true))
+            {
+                main.IsMdiContainer = true;
+                main.Show();
+                log.MdiParent = main;
+                log.Show();
+
+                TypeCallsign(log, "KB1TST");
+                Assert.Equal(string.Empty, Click(log, "btnNewContact"));
+                AwaitLookup(log);
+                Assert.Equal("Alice M Walker", Members.Get<TextBox>(log, "tbName").Text);
+                Type(log, "tbAddressCity", "Chicopee");
+                Type(log, "tbFrequency", "14.070");
+                Assert.Equal(string.Empty, Click(log, "btnEndQSO"));
+                Assert.Equal("Alice Walker, Chicopee", Station("KB1TST"));
+
+                TypeCallsign(log, "W7BOX");
+                Assert.Equal(string.Empty, Click(log, "btnLookupCallsign"));
+                AwaitLookup(log);
+                Assert.Equal("Bend", Members.Get<TextBox>(log, "tbAddressCity").Text);
+                TypeCallsign(log, "KB1TST");
+                Assert.Equal(string.Empty, Click(log, "btnNewContact"));
+                Application.OpenForms["frmPastContacts"].Close();
+                Assert.Equal("Chicopee", Members.Get<TextBox>(log, "tbAddressCity").Text);
+                Assert.Equal(string.Empty, Click(log, "btnEndQSO"));
+            }
+            Assert.Equal("Alice Walker, Chicopee", Station("KB1TST"));
+            Assert.Null(Station("W7BOX"));
         }
 
         [Fact]

@@ -30,7 +30,7 @@ namespace BamLog.Tests
         /// swap in a configuration system that no longer sees the tests' App.config (BamLog.exe
         /// itself is not affected). This puts the client configuration system back.
         /// </summary>
-        private static void RestoreConfiguration()
+        public static void RestoreConfiguration()
         {
             object clientSystem = Activator.CreateInstance(typeof(ConfigurationManager).Assembly.GetType("System.Configuration.ClientConfigurationSystem"), true);
             typeof(ConfigurationManager).GetMethod("ChangeConfigurationSystem", BindingFlags.Static | BindingFlags.NonPublic)
