@@ -1923,7 +1923,9 @@ namespace BamLog
 		private void frmLog_Load(object sender, EventArgs e)
 		{
 			// Countries are loaded first so the country box has items before anything selects one.
+			// The United States of America is selected, as after each contact.
 			LoadCountriesFromDatabase();
+			cbCountries.SelectedValue = 4;
 			SetLastContactInformation();
 			BindGridForLastContacts();
 			tbCallSign.Focus();

@@ -62,6 +62,7 @@ namespace BamLog.Tests
                 main.Show();
                 log.MdiParent = main;
                 log.Show();
+                Assert.Equal("United States of America", Members.Get<ComboBox>(log, "cbCountries").Text);
 
                 TypeCallsign(log, "K1");
                 Assert.False(Members.Get<Button>(log, "btnNewContact").Enabled);
@@ -74,7 +75,6 @@ namespace BamLog.Tests
                 Type(log, "tbAddressZip", "02101");
                 Type(log, "tbLatitude", "42.36");
                 Type(log, "tbLongitude", "-71.06");
-                Type(log, "cbCountries", "United States of America");
                 Type(log, "tbFrequency", "14.070");
                 Members.Get<Control>(log, "tbFrequency").Focus();
                 Members.Get<Control>(log, "cbMode").Focus();
