@@ -74,7 +74,7 @@ namespace BamLog.Tests
             }
             Assert.Equal(7, Regex.Matches(first, "has already been executed").Count);
 
-            string second = LogOf(RunUpdates);
+            string second = LogOf(TestDatabase.RunUpdates);
             Assert.Equal(13, Regex.Matches(second, "has already been executed").Count);
             Assert.DoesNotContain("successfully", second);
         }
@@ -89,22 +89,14 @@ namespace BamLog.Tests
             TestDatabase.Fresh();
             // Unrecorded, the step adds a column that exists already.
             Execute("Delete From UpdateMonitor Where DBOperationName = ?", "AddEmailColumnToOperatorTable");
-            string log = LogOf(RunUpdates);
+            string log = LogOf(TestDatabase.RunUpdates);
             Assert.Contains("Error executing AddEmailColumnToOperatorTable", log);
             Assert.Equal(12, Regex.Matches(log, "has already been executed").Count);
 
             Execute("Drop Table UpdateMonitor");
-            log = LogOf(RunUpdates);
+            log = LogOf(TestDatabase.RunUpdates);
             Assert.Contains("The UpdateMonitor table does not exist yet, now creating.", log);
             Assert.Contains("finished RunNewVersionDatabaseUpdates", log);
-        }
-
-        private static void RunUpdates()
-        {
-            using (frmMain main = new frmMain())
-            {
-                typeof(frmMain).GetMethod("RunNewVersionDatabaseUpdates", Private).Invoke(main, new object[] { "2.1.0.0" });
-            }
         }
 
         [Fact]

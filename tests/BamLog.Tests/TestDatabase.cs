@@ -18,6 +18,14 @@ namespace BamLog.Tests
         {
             RestoreConfiguration();
             File.Delete("loggedData.accdb");
+            RunUpdates();
+        }
+
+        /// <summary>
+        /// Runs frmMain's start-up database steps, as the program's start does.
+        /// </summary>
+        public static void RunUpdates()
+        {
             using (frmMain main = new frmMain())
             {
                 typeof(frmMain).GetMethod("RunNewVersionDatabaseUpdates", BindingFlags.Instance | BindingFlags.NonPublic)
