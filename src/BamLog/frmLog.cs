@@ -1634,21 +1634,21 @@ namespace BamLog
 				// word of three goes to the else branch as a middle initial.
 				if (words.GetUpperBound(0) > 2 || (words.GetUpperBound(0) >= 1 && words[1].Length > 1))
 				{
-					int receiver;
-					int receiverCeiling;
-					int transmitter;
+					int firstNameWord;
+					int firstNameWordCount;
+					int lastNameWord;
 
-					receiverCeiling = (words.GetUpperBound(0) + 1) / 2;
+					firstNameWordCount = (words.GetUpperBound(0) + 1) / 2;
 
-					for (receiver = 0; receiver < receiverCeiling; receiver++)
+					for (firstNameWord = 0; firstNameWord < firstNameWordCount; firstNameWord++)
 					{
 						// Words are appended to NameFirst and NameLast, so both must be empty on
 						// entry. ResetContactObject clears them between contacts.
-						_currentContact.NameFirst = _currentContact.NameFirst + words[receiver] + " ";
+						_currentContact.NameFirst = _currentContact.NameFirst + words[firstNameWord] + " ";
 					}
-					for (transmitter = receiverCeiling; transmitter <= words.GetUpperBound(0); transmitter++)
+					for (lastNameWord = firstNameWordCount; lastNameWord <= words.GetUpperBound(0); lastNameWord++)
 					{
-						_currentContact.NameLast = _currentContact.NameLast + words[transmitter] + " ";
+						_currentContact.NameLast = _currentContact.NameLast + words[lastNameWord] + " ";
 					}
 					_currentContact.NameFirst = _currentContact.NameFirst.Trim();
 					_currentContact.NameLast = _currentContact.NameLast.Trim();
