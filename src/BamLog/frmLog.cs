@@ -1817,36 +1817,36 @@ namespace BamLog
 		/// This takes the data from the passed in contact class and
 		/// builds a string to determine the operator's name and address.
 		/// </summary>
-		/// <param name="_lastContact">The object from which to build</param>
+		/// <param name="contact">The object from which to build</param>
 		/// <returns>A string containing the Operator's Address information</returns>
-		private string BuildOperator(Contact _lastContact)
+		private string BuildOperator(Contact contact)
 		{
 			string name = "";
 			try
 			{
-				name = _lastContact.NameFirst;
+				name = contact.NameFirst;
 				// Builds a multi-line block of name, street, optional second line, "City, ST  Zip"
 				// and country. The second street line is left out when it is empty.
-				if (_lastContact.NameMiddle.Length > 0)
+				if (contact.NameMiddle.Length > 0)
 				{
 					name += " ";
-					name += _lastContact.NameMiddle;
+					name += contact.NameMiddle;
 				}
 				name += " ";
-				name += _lastContact.NameLast;
+				name += contact.NameLast;
 
 				name += Environment.NewLine;
-				name += _lastContact.AddressLine1;
-				if (_lastContact.AddressLine2.Length > 0)
+				name += contact.AddressLine1;
+				if (contact.AddressLine2.Length > 0)
 				{
 					name += Environment.NewLine;
-					name += _lastContact.AddressLine2;
+					name += contact.AddressLine2;
 				}
 				name += Environment.NewLine;
-				name += _lastContact.AddressCity + ", " + _lastContact.AddressState + "  " + _lastContact.AddressZip;
+				name += contact.AddressCity + ", " + contact.AddressState + "  " + contact.AddressZip;
 
 				name += Environment.NewLine;
-				name += _lastContact.AddressCountry;
+				name += contact.AddressCountry;
 			}
 			catch (Exception ex)
 			{
