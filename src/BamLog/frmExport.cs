@@ -39,8 +39,6 @@ namespace BamLog
             oDBCommand.Connection = oDBConnection;
             oDBCommand.CommandType = CommandType.StoredProcedure;
 
-            OleDbParameter callsignSpParameter = new OleDbParameter();
-
             // Both branches add @startdate before @enddate. OLE DB binds parameters by position,
             // so this order must match the procedure's.
             if (cbAllDates.Checked == false)
@@ -198,7 +196,7 @@ namespace BamLog
             if (System.Convert.ToDouble(frequency) < 50)
             {
                 frequency = System.Convert.ToDouble(frequency).ToString();
-                string[] leftSideOfSplit = frequency.Split(char.Parse("."));
+                string[] leftSideOfSplit = frequency.Split('.');
                 if (leftSideOfSplit.GetUpperBound(0) > 0)
                 {
                     leftSideOfSplit[1] = leftSideOfSplit[1].PadRight(3, '0');

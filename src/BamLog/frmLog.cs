@@ -925,8 +925,7 @@ namespace BamLog
 							this.SetTextLatitude(_currentContact.Latitude.ToString());
 							this.SetTextLongitude(_currentContact.Longitude.ToString());
 
-							Utilities.Distance distanceInfo = new Utilities.Distance();
-							distanceInfo = Utilities.CalculateDistanceBetweenTwoPoints(operatorInformationClass.OperatorLatitude
+							Utilities.Distance distanceInfo = Utilities.CalculateDistanceBetweenTwoPoints(operatorInformationClass.OperatorLatitude
 								, operatorInformationClass.OperatorLongitude
 								, _currentContact.Latitude
 								, _currentContact.Longitude);
@@ -1368,14 +1367,13 @@ namespace BamLog
 					tbLatitude.Text = latitude.ToString();
 					tbLongitude.Text = longitude.ToString();
 
-					Utilities.Distance distanceInfo = new Utilities.Distance();
 					// The distance origin is the operator information loaded when the form was
 					// constructed.
-					distanceInfo = Utilities.CalculateDistanceBetweenTwoPoints(
+					Utilities.Distance distanceInfo = Utilities.CalculateDistanceBetweenTwoPoints(
 						this._operator.OperatorLatitude,
 						this._operator.OperatorLongitude,
-						Convert.ToDouble(latitude),
-						Convert.ToDouble(longitude));
+						latitude,
+						longitude);
 
 					if (distanceInfo.InMiles != 0)
 					{

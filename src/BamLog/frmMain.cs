@@ -865,7 +865,7 @@ namespace BamLog
                 {
                     // Stored in miles, rounded to two places; for example 1234.5678 becomes
                     // 1234.57.
-                    dr[9] = Convert.ToDouble(Math.Round(distBetweenPoints.InMiles,2));                    
+                    dr[9] = Math.Round(distBetweenPoints.InMiles,2);                    
                 }
             }
 

@@ -60,7 +60,7 @@ namespace BamLog
             OleDbDataAdapter oDBDataAdapter = new OleDbDataAdapter(pastContactSql, connectionString);
             // OLE DB ignores the parameter name and binds by position, so @callsign fills the
             // single ? in the WHERE clause. A null CallSign is sent as an empty string.
-            oDBDataAdapter.SelectCommand.Parameters.AddWithValue("@callsign", (object)CallSign ?? string.Empty);
+            oDBDataAdapter.SelectCommand.Parameters.AddWithValue("@callsign", CallSign ?? string.Empty);
             OleDbCommandBuilder oCB = new OleDbCommandBuilder(oDBDataAdapter);
 
             DataTable dt = new DataTable();
