@@ -43,19 +43,19 @@ namespace BamLog
             // so this order must match the procedure's.
             if (cbAllDates.Checked == false)
             {
-                string[] firstWord;
-                string[] secondWord;
+                string[] fromDateParts;
+                string[] toDateParts;
 
                 // Keeps only the first space-separated token of the current-culture string, which
                 // is the date part, so the time of day is dropped.
-                firstWord = dtpFrom.Value.ToString().Split(' ');
-                secondWord = dtpTo.Value.ToString().Split(' ');
+                fromDateParts = dtpFrom.Value.ToString().Split(' ');
+                toDateParts = dtpTo.Value.ToString().Split(' ');
 
-                oDBCommand.Parameters.AddWithValue("@startdate", firstWord[0]);
+                oDBCommand.Parameters.AddWithValue("@startdate", fromDateParts[0]);
                 // The end bound moves to the day after the chosen end date, so contacts at any
                 // time on that last day are included. For example, To = 5/1 gives an end bound of
                 // 5/2 00:00.
-                oDBCommand.Parameters.AddWithValue("@enddate", System.Convert.ToDateTime(secondWord[0]).AddDays(1).ToString());
+                oDBCommand.Parameters.AddWithValue("@enddate", System.Convert.ToDateTime(toDateParts[0]).AddDays(1).ToString());
             }
             else
             {
@@ -196,13 +196,13 @@ namespace BamLog
             if (System.Convert.ToDouble(frequency) < 50)
             {
                 frequency = System.Convert.ToDouble(frequency).ToString();
-                string[] leftSideOfSplit = frequency.Split('.');
-                if (leftSideOfSplit.GetUpperBound(0) > 0)
+                string[] frequencyParts = frequency.Split('.');
+                if (frequencyParts.GetUpperBound(0) > 0)
                 {
-                    leftSideOfSplit[1] = leftSideOfSplit[1].PadRight(3, '0');
-                    returnValue = leftSideOfSplit[0] + leftSideOfSplit[1];
+                    frequencyParts[1] = frequencyParts[1].PadRight(3, '0');
+                    returnValue = frequencyParts[0] + frequencyParts[1];
                 }
-                else { returnValue = leftSideOfSplit[0]; }
+                else { returnValue = frequencyParts[0]; }
 
                 // Long fractions are cut to five digits, so "14.0705" becomes "140705" and is
                 // trimmed to "14070".
@@ -220,9 +220,9 @@ namespace BamLog
             // Left-pads short values to the five-character frequency column.
             if (returnValue.Length < 5)
             {
-                int spacesToAdd;
-                spacesToAdd = returnValue.Length;
-                for (int i = 0; i < 5 - spacesToAdd; i++)
+                int valueLength;
+                valueLength = returnValue.Length;
+                for (int i = 0; i < 5 - valueLength; i++)
                 {
                     returnValue = " " + returnValue;
                 }
