@@ -164,14 +164,14 @@ namespace BamLog
             // since the last online lookup finished.
             if (_addressChanged)
             {
-                DialogResult switchResult;
-                switchResult = MessageBox.Show("By changing your address, you may cause distance information on past contacts to become invalidated.  Continue?",
+                DialogResult addressChangeResult;
+                addressChangeResult = MessageBox.Show("By changing your address, you may cause distance information on past contacts to become invalidated.  Continue?",
                     "Possible Data Modification", MessageBoxButtons.YesNo,
                     MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
 
                 // The address fields are copied to the operator only after the user confirms,
                 // since distances on past contacts depend on them.
-                if (switchResult == DialogResult.Yes)
+                if (addressChangeResult == DialogResult.Yes)
                 {
                     _operator.OperatorAddressLine1 = tbAddressLine1.Text;
                     _operator.OperatorAddressLine2 = tbAddressLine2.Text;
@@ -378,8 +378,8 @@ namespace BamLog
             SetBtnUpdateEnabled();
 
             // The e-mail lookup runs even when the address lookup failed.
-            ApplicationUtilities APV = new ApplicationUtilities();
-            string emailAddress = APV.GetEmailAddressFromCallSign(callsign);
+            ApplicationUtilities appUtils = new ApplicationUtilities();
+            string emailAddress = appUtils.GetEmailAddressFromCallSign(callsign);
             SetEmail(emailAddress);
 
             // The lookup fills the address boxes, which sets the flag through TextChanged. It is

@@ -577,10 +577,10 @@ namespace BamLog
             IsRegistrationValid = registrationCheck.IsRegistrationValid;
 
             // Lets see if we need to display the new version notification
-           System.Threading.Thread e1 = new Thread(GetLatestVersionNumber);
+           System.Threading.Thread versionCheckThread = new Thread(GetLatestVersionNumber);
            // The version lookup runs on its own thread so it does not delay the main window.
            // LatestVersionNumber stays "0" until that thread sets it.
-           e1.Start();
+           versionCheckThread.Start();
         }       
 
         #region Application Level Events
